@@ -369,7 +369,7 @@ namespace TestTestTest
 					// 2桁 + 1桁 （答えは2桁以内）
 					case 2:
 						rightAnswer = rnd.Next(_clearCount, 99);
-						operand1 = rnd.Next(_recentCount, 89);
+						operand1 = rnd.Next(rightAnswer - 9, rightAnswer);
 						operand2 = rightAnswer - operand1;
 						operator1 = "+";
 						break;
@@ -377,7 +377,7 @@ namespace TestTestTest
 					// 2桁 + 2桁 （答えは2桁以内）
 					case 3:
 						rightAnswer = rnd.Next(2, 99);
-						operand1 = rnd.Next(1, 98);
+						operand1 = rnd.Next(1, rightAnswer);
 						operand2 = rightAnswer - operand1;
 						operator1 = "+";
 						break;
