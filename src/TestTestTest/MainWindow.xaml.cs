@@ -10,7 +10,7 @@ using System.Windows.Media.Animation;
 namespace TestTestTest
 {
 	/// <summary>
-	///		メイン・ウィンドェ
+	///		メイン・ウィンドウ
 	/// </summary>
 	public partial class MainWindow : Window, INotifyPropertyChanged
 	{
@@ -350,7 +350,7 @@ namespace TestTestTest
 			{
 				switch (currentLevel)
 				{
-					// +1桁 + 1桁 （答えは１桁以内）
+					// 1桁 + 1桁 （答えは１桁以内）
 					case 0:
 						rightAnswer = rnd.Next(2, 9);
 						operand1 = rnd.Next(1, rightAnswer);
@@ -360,15 +360,15 @@ namespace TestTestTest
 
 					// 1桁 + 1桁 （答えは2桁以内）
 					case 1:
-						rightAnswer = rnd.Next(_recentCount, 19);
-						operand1 = rnd.Next(Math.Max(1, rightAnswer - _recentCount), _recentCount);
+						rightAnswer = rnd.Next(10, 19);
+						operand1 = rnd.Next(Math.Max(1, rightAnswer - 10), 10);
 						operand2 = rightAnswer - operand1;
 						operator1 = "+";
 						break;
 
 					// 2桁 + 1桁 （答えは2桁以内）
 					case 2:
-						rightAnswer = rnd.Next(_clearCount, 99);
+						rightAnswer = rnd.Next(20, 99);
 						operand1 = rnd.Next(rightAnswer - 9, rightAnswer);
 						operand2 = rightAnswer - operand1;
 						operator1 = "+";
@@ -392,7 +392,7 @@ namespace TestTestTest
 
 					// 2桁 - 1桁 （答えは1桁以内）
 					case 5:
-						operand1 = rnd.Next(_recentCount, 19);
+						operand1 = rnd.Next(10, 19);
 						operand2 = rnd.Next(1, 9);
 						rightAnswer = operand1 - operand2;
 						operator1 = "-";
@@ -401,7 +401,7 @@ namespace TestTestTest
 					// 2桁 - 1桁 （答えは2桁以内）
 					case 6:
 						operand1 = rnd.Next(11, 99);
-						operand2 = rnd.Next(_recentCount, operand1);
+						operand2 = rnd.Next(10, operand1);
 						rightAnswer = operand1 - operand2;
 						operator1 = "-";
 						break;
@@ -461,13 +461,13 @@ namespace TestTestTest
 						operand1 = 0;
 						operand2 = rnd.Next(2, 9);
 						do { rightAnswer = rnd.Next(1, 9); operand1 = operand2 * rightAnswer; }
-						while (operand1 < _recentCount);
+						while (operand1 < 10);
 						operator1 = "÷";
 						break;
 
 					// 2桁 ÷ 1桁 （答えは2桁以内）
 					case 14:
-						operand1 = 5 * rnd.Next(_recentCount, 19);
+						operand1 = 5 * rnd.Next(10, 19);
 						operand2 = 5 * rnd.Next(1, 9);
 						rightAnswer = operand1 / operand2;
 						operand1 = operand2 * rightAnswer;
