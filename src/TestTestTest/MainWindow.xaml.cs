@@ -137,7 +137,7 @@ namespace TestTestTest
 				new CommandBinding(
 					ApplicationCommands.Paste,
 					null,
-					(System.Object s, CanExecuteRoutedEventArgs e) =>
+					(s, e) =>
 				{
 					e.CanExecute = false;
 					e.Handled = true;
@@ -587,7 +587,7 @@ namespace TestTestTest
 			anime.Children.Add(animeFadeOut);
 
 			// アニメーションが終わったら非表示
-			anime.Completed += (System.Object s, System.EventArgs e) =>
+			anime.Completed += (s, e) =>
 			{
 				fadeOut.Visibility = Visibility.Hidden;
 				fadeOut.Opacity = 1;
