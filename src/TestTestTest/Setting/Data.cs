@@ -49,12 +49,12 @@ namespace TestTestTest {
             get { return !String.IsNullOrEmpty(this.Name) ? this.Name : No.ToString(); }
         }
 
-        public Data(Int32 no, String name, Int32 totalCount, Int32 clearCount, Int32 score) {
+        public Data(Int32 no, String name, Int32 totalTry, Int32 practiceScore, Int32 testScore) {
             this.No = no;
             this.Name = name;
-            this.TotalTry = totalCount;
-            this.PracticeScore = clearCount;
-            this.TestScore = score;
+            this.TotalTry = totalTry;
+            this.PracticeScore = practiceScore;
+            this.TestScore = testScore;
         }
 
         public Data Clone() {
